@@ -49,7 +49,6 @@ using Ice.UI.FormMethods;
 using Ice.Lib.Framework.FileTypes.ConfigFile;
 using Ice.Lib.Framework.QueryFormatting;
 using Ice.Lib.Services;
-using Ice.Core.Session;
 using Ice.Lib.UserTracking;
 using Ice.Lib.BIAdapter;
 
@@ -98,7 +97,6 @@ using Ice.Lib.UserTracking;
 using Ice.Lib.Framework.FileTypes.ConfigFile;
 using Ice.Lib.Framework.QueryFormatting;
 using Ice.Lib.Services;
-using Ice.Core.Session;
 using Ice.Lib.BIAdapter;
 
 #endregion
@@ -981,7 +979,7 @@ namespace Erp.UI.Proc.ClosePOMultiCompany {
             }
             else
             {
-                Ice.Lib.EpiMessageBox.Show(Ice.Lib.Framework.EpiString.GetString("CompaniesNotEmpty"), Ice.Lib.Framework.EpiString.GetString("InvalidParameters"));
+                Ice.Lib.EpiMessageBox.Show(Resources.Strings.CompaniesNotEmpty, Resources.Strings.InvalidParameters);
                 return false;
             }
 

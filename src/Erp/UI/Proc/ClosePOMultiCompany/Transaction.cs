@@ -133,7 +133,7 @@ namespace Erp.UI.Proc.ClosePOMultiCompany
 
         public string GetWarning()
         {
-            return EpiString.GetString("Warning");
+            return Strings.Warning;
         }
 
         private void BeginEdit()
