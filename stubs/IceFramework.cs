@@ -179,7 +179,6 @@ namespace Ice.Lib.Framework
                 DataRowView row = ReportParmsView.dataView[ReportParmsView.Row];
                 row["ProcessID"] = processID;
                 row["ProcessTaskNum"] = taskNum;
-                row.EndEdit();
                 adapterGetParamTaskDef();
             }, null);
         }
