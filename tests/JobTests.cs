@@ -38,16 +38,7 @@ public class JobTests
     {
         using (var ui = new Ui())
         {
-            string[] listed = null;
-            Ui.Answer(() => ui.ClickButton("btnTrgCompanyLookup"), dialog =>
-            {
-                var grid = Ui.Find<DataGridView>(dialog, "grid");
-                listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ExtCompanyID"].Value.ToString()).ToArray();
-                grid.ClearSelection();
-                grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ExtCompanyID"].Value.ToString() == "WEST").Selected = true;
-                Ui.Find<Button>(dialog, "btnOK").PerformClick();
-            });
-            Assert.Equal(new[] { "EAST", "WEST" }, listed);
+            Assert.Equal(new[] { "EAST", "WEST" }, ui.PickTarget("WEST"));
             Assert.Equal("WEST", ui.Target);
 
             Ui.Answer(() => ui.ClickButton("btnTrgCompanyLookup"), dialog => Ui.Find<Button>(dialog, "btnCancel").PerformClick());

@@ -67,16 +67,19 @@ sealed class Ui : IDisposable
 
     public static T Find<T>(Form dialog, string name) where T : Control { return (T)dialog.Controls.Find(name, true).Single(); }
 
-    /// <summary>Chooses the target company in the lookup as a user would.</summary>
-    public void PickTarget(string extCompanyID)
+    /// <summary>Chooses the target company in the lookup as a user would; returns the companies it listed.</summary>
+    public string[] PickTarget(string extCompanyID)
     {
+        string[] listed = null;
         Answer(() => ClickButton("btnTrgCompanyLookup"), dialog =>
         {
             var grid = Find<DataGridView>(dialog, "grid");
+            listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ExtCompanyID"].Value.ToString()).ToArray();
             grid.ClearSelection();
             grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ExtCompanyID"].Value.ToString() == extCompanyID).Selected = true;
             Find<Button>(dialog, "btnOK").PerformClick();
         });
+        return listed;
     }
 
     public void Dispose()
