@@ -103,6 +103,11 @@ public class JobTests
         {
             Assert.Equal("WEST", ui.Target);
             Assert.Equal("MAIN", ui.Source);
+
+            var fresh = new Erp.Adapters.ClosePOMultiCompanyAdapter(ui.Launch.Transaction);
+            fresh.BOConnect();
+            fresh.GetParamsFromAgent("SystemTaskAgent", 0, 1);
+            Assert.Equal("WEST", fresh.ProcData.ClosePOMultiCompanyParam.Rows[0]["TrgCompany"]);
         }
     }
 

@@ -102,13 +102,9 @@ namespace Erp.Adapters
             try
             {
                 ds = this.procBO.GetParamsFromAgent(agentID, angetSchedNum, agentTaskNum);
-                // Agent parameters replace procData only when a parameter row is already loaded;
-                // with none loaded, the result is discarded.
-                if(this.procData.ClosePOMultiCompanyParam.Count > 0)
-                {
-                   this.procData.Clear();
-                   this.procData.Merge(ds, false, System.Data.MissingSchemaAction.Ignore);
-                }
+                // Agent parameters replace whatever procData holds, also when no row is loaded yet.
+                this.procData.Clear();
+                this.procData.Merge(ds, false, System.Data.MissingSchemaAction.Ignore);
             }
             catch
             {

@@ -854,7 +854,10 @@ namespace Erp.UI.Proc.ClosePOMultiCompany {
             {
                 trans.Delete();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Ice.Lib.ExceptionBox.Show(ex);
+            }
         }
 
         protected override void OnClickClear()
@@ -869,7 +872,10 @@ namespace Erp.UI.Proc.ClosePOMultiCompany {
                     trans.loadParms();
                 }
             }
-            catch{}
+            catch (Exception ex)
+            {
+                Ice.Lib.ExceptionBox.Show(ex);
+            }
         }
         #endregion
 
