@@ -57,47 +57,6 @@ using Ice.Lib.BIAdapter;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinToolbars;
-using Ice.Lib.Framework;
-using Ice.Lib.Customization;
-using System.Collections.Generic;
-using System.Linq;
-using Ice.Lib;
-using Ice.Contracts;
-using Ice.UI.FormFunctions;
-using Ice.Core;
-using Ice.Lib.Dashboard;
-using Ice.Lib.DynamicQuery;
-using Ice.Lib.Export;
-using Ice.Lib.ExtendedProps;
-using Ice.Lib.Framework.DynamicQuery;
-using Ice.Lib.Framework.QuerySupport;
-using Ice.Lib.Help;
-using Ice.Lib.Localization;
-using Ice.Lib.Mobile;
-using Ice.Lib.Module;
-using Ice.Lib.MRP.Controls;
-using Ice.Lib.MRP.Extenders;
-using Ice.Lib.PersonalProfile;
-using Ice.Lib.Profiler;
-using Ice.Lib.Report;
-using Ice.Lib.RichText;
-using Ice.Lib.ScriptRunner;
-using Ice.Lib.Shopfloor;
-using Ice.Lib.Utility;
-using Ice.UI.protoLib;
-using Ice.UI.ProtoLib;
-using Ice.Lib.Searches;
-using Ice.UI.Widget;
-using Ice.Lib.Controls;
-using Ice.Lib.DashboardAdapter;
-using Ice.Lib.UserFilters;
-using Ice.Lib.Excel;
-using Ice.BO;
-using Ice.Lib.UserTracking;
-using Ice.Lib.Framework.FileTypes.ConfigFile;
-using Ice.Lib.Framework.QueryFormatting;
-using Ice.Lib.Services;
-using Ice.Lib.BIAdapter;
 
 #endregion
 
@@ -155,7 +114,7 @@ namespace Erp.UI.Proc.ClosePOMultiCompany {
 
         #endregion
 
-        #region Disponse Methods
+        #region Dispose Methods
         protected override void Dispose(bool disposing)
         {
             if(disposing)
