@@ -7,7 +7,7 @@ namespace Ice.Lib.App
             // The transaction gets this launch as its sender, so the form built next receives it
             // through the transaction.
             this.lTrans = new Erp.UI.Proc.ClosePOMultiCompany.Transaction(this);
-            this.lForm = new Erp.UI.Proc.ClosePOMultiCompany.ClosePOMultiCompanyForm((Ice.Lib.Framework.EpiTransaction)lTrans);
+            this.lForm = new Erp.UI.Proc.ClosePOMultiCompany.ClosePOMultiCompanyForm(lTrans);
         }
     }
 }

@@ -732,7 +732,7 @@ namespace Erp.UI.Proc.ClosePOMultiCompany {
         {
             try
             {
-                string path = Ice.Lib.Framework.FormFunctions.GetActiveSheetKey(mainPanel1);
+                Ice.Lib.Framework.FormFunctions.GetActiveSheetKey(mainPanel1);
             }
             catch
             {
@@ -749,12 +749,11 @@ namespace Erp.UI.Proc.ClosePOMultiCompany {
         /// </summary>
         private void beforeRowInsert(Object sender, Infragistics.Win.UltraWinGrid.BeforeRowInsertEventArgs e)
         {
-            string path = "";
             // The grid's own row insert is cancelled. The new record comes from the transaction
             // for the grid's bound view instead, so the grid and the dataset stay in step.
             e.Cancel = true;
             trans.SetCurrentEvent(TransactionEvent.BeforeTransactionInsertMethodEvent);
-            path = ((Ice.Lib.Framework.EpiUltraGrid)sender).EpiBinding;
+            string path = ((Ice.Lib.Framework.EpiUltraGrid)sender).EpiBinding;
             // A grid with no EpiBinding has no view to add to, so nothing is created for it.
             if (path.Length > 0)
             {

@@ -35,7 +35,7 @@ namespace Erp.UI.Proc.ClosePOMultiCompany
             adapter = new ClosePOMultiCompanyAdapter(this);
             base.PreTransactionLoad(this);
             //register the view components with the transaction
-            base.loadEpiDataView(ReportParmsView, "ReportParam", (DataTable)adapter.ProcData.ClosePOMultiCompanyParam, false);
+            base.loadEpiDataView(ReportParmsView, "ReportParam", adapter.ProcData.ClosePOMultiCompanyParam, false);
 
             // The view is registered before the parameters are fetched, so the new parameter row
             // appears in ReportParmsView.
@@ -59,8 +59,8 @@ namespace Erp.UI.Proc.ClosePOMultiCompany
         /// </summary>
         private void setExtendProps()
         {
-            ((DataTable)adapter.ProcData.ClosePOMultiCompanyParam).Columns["SrcCompany"].ExtendedProperties[(object)"ReadOnly"] = (object)true;
-            ((DataTable)adapter.ProcData.ClosePOMultiCompanyParam).Columns["TrGCompany"].ExtendedProperties[(object)"ReadOnly"] = (object)true;
+            adapter.ProcData.ClosePOMultiCompanyParam.Columns["SrcCompany"].ExtendedProperties["ReadOnly"] = true;
+            adapter.ProcData.ClosePOMultiCompanyParam.Columns["TrgCompany"].ExtendedProperties["ReadOnly"] = true;
         }
 
         /// <summary>
@@ -114,10 +114,8 @@ namespace Erp.UI.Proc.ClosePOMultiCompany
 
         protected override Boolean adapterGetNewParameters()
         {
-            Boolean result = true;
             this.clearFilters();
-            result = adapter.GetNewParameters();
-            return result;
+            return adapter.GetNewParameters();
         }
 
         protected override void adapterGetParamsFromAgent(string agentID, long angetSchedNum, int agentTaskNum)
@@ -189,8 +187,7 @@ namespace Erp.UI.Proc.ClosePOMultiCompany
         /// <returns>Boolean indicating if the operation was successful.</returns>
         public Boolean GetDefaults()
         {
-            Boolean result = false;
-            result = adapter.GetDefaults();
+            Boolean result = adapter.GetDefaults();
 
             if (ReportParmsView.dataView.Count > 0)
             {
