@@ -70,7 +70,7 @@ namespace Erp.Proxy.Proc
 
         static DataRow Row(ClosePOMultiCompanyDataSet ds)
         {
-            if (ds.ClosePOMultiCompanyParam.Count == 0) throw new BusinessObjectException("No parameters.");
+            if (ds.ClosePOMultiCompanyParam.Rows.Count == 0) throw new BusinessObjectException("No parameters.");
             return ds.ClosePOMultiCompanyParam.Rows[0];
         }
 

@@ -29,11 +29,6 @@ namespace Erp.Proc
                 this.Columns.Add("ProcessID", typeof(string));
                 this.Columns.Add("ProcessTaskNum", typeof(int));
             }
-
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
         }
     }
 }
